@@ -56,6 +56,7 @@ public class Map : MonoBehaviour
 
         t.MapGO = Instantiate(objOnMap);
         t.MapTr = t.MapGO.GetComponent<RectTransform>();
+        t.MapGO.GetComponent<Image>().sprite = _sprite;
         t.MapTr.SetParent(BackGround.transform);
         objectsOnTheMap.Add(t);
     }

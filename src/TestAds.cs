@@ -26,13 +26,15 @@ public class TestAds : MonoBehaviour
     {
         loadingPanel.SetActive(true);
         GBNHZinit.AddOnLoadListener(OnAdsLoad);
+        LANRIDORCloud.AddOnLoadListener(OnLoad);
 
 
     }
 
-    void OnDesable()
+    void OnDisable()
     {
         GBNHZinit.RemoveOnLoadListener(OnAdsLoad);
+        LANRIDORCloud.RemoveOnLoadListener(OnLoad);
 
     }
 

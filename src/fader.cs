@@ -27,7 +27,7 @@ public class fader : MonoBehaviour
             }
 
             // The blend factor is 1 - fadeTime, rising from 0 to 1. With 0.25 s left it is 0.75.
-            Color.Lerp(thisImage.color, new Color(1, 0, 0, 0), (fadeTime * -1) + 1);
+            thisImage.color = Color.Lerp(thisImage.color, new Color(1, 0, 0, 0), (fadeTime * -1) + 1);
         }
     }
     public void damageShow()

@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.KeyCode: the keys the game reads.
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        Alpha0,
+        P
+    }
+}
