@@ -84,6 +84,11 @@ public static class Scenes
     {
         GControler game = Add<GControler>("game controller");
         game.steer = new Texture2D { name = "steering wheel" };
+        game.stats = new GControler.lvlsStats
+        {
+            lvlHealth = 2, lvlFuel = 2, lvlSpeed = 1, lvlAcceleration = 2,
+            lvlHealth1 = 4, lvlFuel1 = 3, lvlSpeed1 = 3, lvlAcceleration1 = 3,
+        };
         game.trCam = Add<RCCCarCamera>("camera");
         game.trCam.gameObject.AddComponent<Camera>();
         game.trCam.gameObject.AddComponent<camChanger>();
