@@ -64,7 +64,7 @@ public static class Program
                 Component target = Inspector.Find(path[0]);
                 var method = target.GetType().GetMethods().FirstOrDefault(m => m.Name == path[1] && m.GetParameters().Length == args.Length - 1)
                     ?? throw new ArgumentException("unknown method " + args[0]);
-                method.Invoke(target, method.GetParameters().Select((p, i) => Inspector.Parse(args[i + 1], p.ParameterType)).ToArray());
+                method.Invoke(target, method.GetParameters().Select((p, i) => p.ParameterType == typeof(GameObject) ? Named(args[i + 1]) : Inspector.Parse(args[i + 1], p.ParameterType)).ToArray());
                 break;
             case "enter":
             case "exit":

@@ -216,7 +216,7 @@ public static class Scenes
         var cityPlaces = new[] { new Vector3(0, 0, 60), new Vector3(400, 0, 0), new Vector3(-300, 0, -300) };
         for (int c = 0; c < 3; c++)
         {
-            GameObject city = Trigger("city " + c, "missionTaker", cityPlaces[c]);
+            GameObject city = Trigger("city" + c, "missionTaker", cityPlaces[c]);
             city.AddComponent<CityInfo>().cityId = c;
             city.AddComponent<missionGiverCargo>().marker = Obj("city marker " + c, city.transform);
         }

@@ -255,9 +255,9 @@ public class GameTests : SceneTest
         Assert.False(Truck.imageConteiner.btnShop.interactable);
         Assert.True(Named("cargo panel").activeSelf);
 
-        Enter("city 2");
+        Enter("city2");
         Assert.True(Truck.truckContainer.missionTaked);
-        Enter("city 1");
+        Enter("city1");
         Assert.Equal(1501, Game.money);
         Assert.Equal(40, Truck.truckContainer.xpCurrent);
         Assert.Equal(1501, PlayerPrefs.GetInt("money"));
