@@ -66,6 +66,7 @@ public class MenuTests : SceneTest
         finally
         {
             Directory.SetCurrentDirectory(home);
+            Directory.Delete(folder, true);
         }
     }
 
