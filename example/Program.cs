@@ -41,7 +41,7 @@ public static class Program
         return Inspector.Find("TruckManager").gameObject;
     }
 
-    static GameObject Named(string name)
+    public static GameObject Named(string name)
     {
         return UnityHost.Objects.FirstOrDefault(go => go.name == name) ?? throw new ArgumentException("unknown object " + name);
     }
@@ -81,7 +81,8 @@ public static class Program
                 Console.WriteLine(args[0] + " = " + (value == null ? "null" : value is UnityEngine.Object o ? o.name : Convert.ToString(value, CultureInfo.InvariantCulture)));
                 break;
             case "is":
-                Console.WriteLine(string.Join(" ", args) + ": " + (Named(string.Join(" ", args)).activeInHierarchy ? "active" : "inactive"));
+                string name = string.Join(" ", args);
+                Console.WriteLine(name + ": " + (Named(name).activeInHierarchy ? "active" : "inactive"));
                 break;
             case "show":
                 foreach (GameObject go in UnityHost.Objects.Where(go => go.activeInHierarchy))

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Object (Unity is not to be had here): a destroyed object compares equal to null.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -62,13 +63,13 @@ namespace UnityEngine
         {
             var copies = new Dictionary<Object, Object>();
             GameObject copy = original.Clone(copies);
-            foreach (Object o in copies.Values)
+            foreach (Component c in copies.Values.OfType<Component>())
             {
-                for (Type t = o.GetType(); o is Component && t != typeof(Component); t = t.BaseType)
+                for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                 {
                     foreach (var f in t.GetFields(UnityHost.Fields | System.Reflection.BindingFlags.DeclaredOnly))
                     {
-                        if (f.GetValue(o) is Object r && copies.TryGetValue(r, out Object n)) f.SetValue(o, n);
+                        if (f.GetValue(c) is Object r && copies.TryGetValue(r, out Object n)) f.SetValue(c, n);
                     }
                 }
             }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -43,7 +42,7 @@ public abstract class SceneTest
 
     protected static GameObject Named(string name)
     {
-        return UnityHost.Objects.First(go => go.name == name);
+        return Program.Named(name);
     }
 
     protected static void Enter(string trigger)
