@@ -432,8 +432,8 @@ public class GControler : MonoBehaviour
 	
 	public void Low(){
 		// The on and off branches must alternate so engineTorque returns to its base value.
-		// Turning it off recomputes maxspeed from stats.lvlSpeed, even for truck 1. Example:
-		// startSpeed 60 with lvlSpeed 2 gives 70.
+		// Turning it off recomputes maxspeed from the truck's speed level (lvlSpeed1 for truck 1).
+		// Example: startSpeed 60 with lvlSpeed 2 gives 70.
 		OnLow = !OnLow;
 		if(OnLow){
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().engineTorque  += 3000;
@@ -441,7 +441,7 @@ public class GControler : MonoBehaviour
 			truckChanger[idTruck].GetComponent<Rigidbody>().mass  = 800;
 		}else{
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().engineTorque  -= 3000;
-			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().maxspeed  =  truckChanger[idTruck].GetComponent<TruckManager>().truckContainer.startSpeed + 5*stats.lvlSpeed;
+			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().maxspeed  =  truckChanger[idTruck].GetComponent<TruckManager>().truckContainer.startSpeed + 5*(idTruck == 1 ? stats.lvlSpeed1 : stats.lvlSpeed);
 			truckChanger[idTruck].GetComponent<Rigidbody>().mass  = 1500;
 		}
 	}
@@ -605,7 +605,7 @@ public class GControler : MonoBehaviour
 		
 		truckChanger[idTruck].GetComponent<TruckManager>().deathWindow.SetActive(false);
 		truckChanger[idTruck].transform.position = new Vector3(truckChanger[idTruck].transform.position.x, truckChanger[idTruck].transform.position.y + 2f, truckChanger[idTruck].transform.position.z);
-		truckChanger[idTruck].transform.rotation = Quaternion.Euler(new Vector3(0,truckChanger[idTruck].transform.rotation.y+180f,0));
+		truckChanger[idTruck].transform.rotation = Quaternion.Euler(new Vector3(0,truckChanger[idTruck].transform.eulerAngles.y+180f,0));
 		// Traffic cars are destroyed and their spawner counts lowered, so each spawner can replace
 		// them.
 		GameObject[] truckCars = GameObject.FindGameObjectsWithTag("car");

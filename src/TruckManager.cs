@@ -179,13 +179,13 @@ public class TruckManager : MonoBehaviour
     {
         // Recomputes only the maxima. Current fuel and health stay as they were; SetVariables also
         // refills them. Example: startHealth 100 with lvlHealth 3 gives 160.
-        truckContainer.maxHealth = truckContainer.startHealth + 20 * GameManager.stats.lvlHealth;
-        truckContainer.fuelMax = truckContainer.startFuel + 20 * GameManager.stats.lvlFuel;
+        truckContainer.maxHealth = truckContainer.startHealth + 20 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlHealth1 : GameManager.stats.lvlHealth);
+        truckContainer.fuelMax = truckContainer.startFuel + 20 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlFuel1 : GameManager.stats.lvlFuel);
 
         // Example: startSpeed 80 with lvlSpeed 4 gives 100.
-        GetComponent<RCCCarControllerV2>().maxspeed = truckContainer.startSpeed + 5 * GameManager.stats.lvlSpeed;
+        GetComponent<RCCCarControllerV2>().maxspeed = truckContainer.startSpeed + 5 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlSpeed1 : GameManager.stats.lvlSpeed);
         // Example: startAcceleration 5 with lvlAcceleration 2 gives 500 + 500 = 1000.
-        GetComponent<RCCCarControllerV2>().engineTorque = truckContainer.startAcceleration * 100 + 250 * GameManager.stats.lvlAcceleration;
+        GetComponent<RCCCarControllerV2>().engineTorque = truckContainer.startAcceleration * 100 + 250 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlAcceleration1 : GameManager.stats.lvlAcceleration);
     }
     public void Lose()
     {
@@ -458,7 +458,7 @@ public class TruckManager : MonoBehaviour
 
         // The "200" shown matches the price charged in Upgrade. "MAX" appears at level 10, the
         // same cap Upgrade enforces.
-        if (GameManager.stats.lvlHealth < 10)
+        if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlHealth1 : GameManager.stats.lvlHealth) < 10)
         {
             textConteiner.countHealth.text = "200".ToString();
         }
@@ -466,7 +466,7 @@ public class TruckManager : MonoBehaviour
         {
             textConteiner.countHealth.text = "MAX";
         }
-        if (GameManager.stats.lvlFuel < 10)
+        if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlFuel1 : GameManager.stats.lvlFuel) < 10)
         {
             textConteiner.countFuel.text = "200".ToString();
         }
@@ -474,7 +474,7 @@ public class TruckManager : MonoBehaviour
         {
             textConteiner.countFuel.text = "MAX";
         }
-        if (GameManager.stats.lvlSpeed < 10)
+        if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlSpeed1 : GameManager.stats.lvlSpeed) < 10)
         {
             textConteiner.countSpeed.text = "200".ToString();
         }
@@ -482,7 +482,7 @@ public class TruckManager : MonoBehaviour
         {
             textConteiner.countSpeed.text = "MAX";
         }
-        if (GameManager.stats.lvlAcceleration < 10)
+        if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlAcceleration1 : GameManager.stats.lvlAcceleration) < 10)
         {
             textConteiner.countAccel.text = "200".ToString();
         }
@@ -589,15 +589,15 @@ public class TruckManager : MonoBehaviour
     /// </summary>
     public void SetVariables()
     {
-        truckContainer.maxHealth = truckContainer.startHealth + 20 * GameManager.stats.lvlHealth;
+        truckContainer.maxHealth = truckContainer.startHealth + 20 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlHealth1 : GameManager.stats.lvlHealth);
         truckContainer.currentHealth = truckContainer.maxHealth;
 
-        truckContainer.fuelMax = truckContainer.startFuel + 20 * GameManager.stats.lvlFuel;
+        truckContainer.fuelMax = truckContainer.startFuel + 20 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlFuel1 : GameManager.stats.lvlFuel);
         truckContainer.fuelCurrent = truckContainer.fuelMax;
 
-        GetComponent<RCCCarControllerV2>().maxspeed = truckContainer.startSpeed + 5 * GameManager.stats.lvlSpeed;
+        GetComponent<RCCCarControllerV2>().maxspeed = truckContainer.startSpeed + 5 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlSpeed1 : GameManager.stats.lvlSpeed);
 
-        GetComponent<RCCCarControllerV2>().engineTorque = truckContainer.startAcceleration * 100 + 250 * GameManager.stats.lvlAcceleration;
+        GetComponent<RCCCarControllerV2>().engineTorque = truckContainer.startAcceleration * 100 + 250 * (truckContainer.idTruck == 1 ? GameManager.stats.lvlAcceleration1 : GameManager.stats.lvlAcceleration);
     }
     /// <summary>
     /// Abandons the mission with no payout. It hides trailers, clears every slot and resets misId

@@ -356,12 +356,12 @@ public class GameTests : SceneTest
         GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
         Assert.Equal(3, cars.Length);
         Truck.truckContainer.currentHealth = 1;
+        Truck.transform.eulerAngles = new Vector3(0, 45, 0);
         float y = Truck.transform.position.y;
-        float heading = Truck.transform.rotation.y + 180;
         Game.Replay();
         Assert.Equal(Truck.truckContainer.maxHealth, Truck.truckContainer.currentHealth);
         Assert.Equal(y + 2, Truck.transform.position.y);
-        Assert.Equal(heading, Truck.transform.eulerAngles.y, 2);
+        Assert.Equal(225, Truck.transform.eulerAngles.y, 2);
         Assert.Empty(GameObject.FindGameObjectsWithTag("car"));
         Wait(0.1f);
         GameObject[] again = GameObject.FindGameObjectsWithTag("car");

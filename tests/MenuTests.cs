@@ -84,6 +84,10 @@ public class MenuTests : SceneTest
         Object.FindObjectOfType<TestAds>().Restart();
         Assert.True(text == null);
         Assert.True(Named("sdk loading panel").activeSelf);
+        Named("sdk screen").SetActive(false);
+        Wait(0.1f);
+        Assert.Null(Named("sdk text").GetComponent<Text>().text);
+        Assert.True(Named("sdk loading panel").activeSelf);
     }
 
     [Fact]

@@ -29,6 +29,7 @@ public class RuleTests : SceneTest
     public void UpgradesStopAtLevel10AndEachTruckKeepsItsOwnLevels()
     {
         PlayerPrefs.SetInt("lvlFuel", 10);
+        PlayerPrefs.SetInt("lvlSpeed1", 10);
         Drive();
         Game.money = 1000;
         Game.upgStats(2);
@@ -38,6 +39,9 @@ public class RuleTests : SceneTest
         Game.trShop.i = 1;
         Game.money = 3000;
         Game.buyCar();
+        Assert.Equal(Truck.truckContainer.startSpeed + 50, Truck.GetComponent<RCCCarControllerV2>().maxspeed);
+        Wait(0.1f);
+        Assert.Equal("MAX", Truck.textConteiner.countSpeed.text);
         Game.money = 1000;
         Game.upgStats(1);
         Assert.Equal(800, Game.money);
