@@ -307,19 +307,19 @@ public class GControler : MonoBehaviour
 		PlayerPrefs.SetFloat("FUEL", truckChanger[idTruck].GetComponent<TruckManager>().truckContainer.fuelCurrent);
 		PlayerPrefs.SetFloat("HEALTH", truckChanger[idTruck].GetComponent<TruckManager>().truckContainer.currentHealth);
 		
-		bool tr = false;
+		bool missionTaken = false;
 		// Checks only the first three mission slots. If several are taken, the highest index is
 		// the one stored in MissID.
 		for(int i = 0; i<3; i++){
 			if(truckChanger[idTruck].GetComponent<TruckManager>().misManager[i].misTaked){
-				tr = true;
+				missionTaken = true;
 				PlayerPrefs.SetInt("MissID", i);
 				PlayerPrefs.SetInt("fCity", truckChanger[idTruck].GetComponent<TruckManager>().finishCity);
 			}
 		}
 		
 		
-		if(tr){
+		if(missionTaken){
 			PlayerPrefs.SetInt("MissionTaked", 1);
 		}else{
 			PlayerPrefs.SetInt("MissionTaked", 0);
@@ -362,14 +362,14 @@ public class GControler : MonoBehaviour
 		// Copies the pose of whichever truck is active to every truck before hiding them all, so
 		// the newly selected truck appears in the same spot. If none is active, each keeps its own
 		// pose.
-		foreach (GameObject he in truckChanger){
-			if(he.activeInHierarchy){
-				foreach (GameObject he1 in truckChanger){
-					he1.transform.position=he.transform.position;
-					he1.transform.rotation=he.transform.rotation;
+		foreach (GameObject truck in truckChanger){
+			if(truck.activeInHierarchy){
+				foreach (GameObject otherTruck in truckChanger){
+					otherTruck.transform.position=truck.transform.position;
+					otherTruck.transform.rotation=truck.transform.rotation;
 				}
 			}
-			he.SetActive(false);
+			truck.SetActive(false);
 		}
 		
 		truckChanger[idTruck].SetActive(true);
@@ -383,11 +383,11 @@ public class GControler : MonoBehaviour
 	}
 	
 	
-	public void PauseUnpause(int timSS){
-		// timSS is used directly as timeScale, so 0 pauses and 1 resumes. The steering wheel
+	public void PauseUnpause(int timeScale){
+		// It is used directly as Time.timeScale, so 0 pauses and 1 resumes. The steering wheel
 		// graphic is hidden while paused.
-		Time.timeScale = timSS;
-		if(timSS == 0){
+		Time.timeScale = timeScale;
+		if(timeScale == 0){
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelTexture = null;
 		}else{
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelTexture = steer;
@@ -408,23 +408,23 @@ public class GControler : MonoBehaviour
 		Application.LoadLevel(0);
 	}
 	
-	public void TextShow(string tt, Color cl){
+	public void TextShow(string text, Color color){
 		failText.gameObject.SetActive(true);
-		failText.text = tt;
-		failText.color = cl;
+		failText.text = text;
+		failText.color = color;
 	}
 	
-	public void ChangeControl(int cco){
+	public void ChangeControl(int control){
 		// Values other than 1, 2 and 3 leave the controls unchanged.
-		if(cco == 1){//ACCELEROMETR
+		if(control == 1){//ACCELEROMETR
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = true;
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
 		}
-		if(cco == 2){//STEER
+		if(control == 2){//STEER
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelControl = true;
 		}
-		if(cco == 3){//BUTTON
+		if(control == 3){//BUTTON
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
 		}
@@ -461,8 +461,8 @@ public class GControler : MonoBehaviour
 		truckChanger[idTruck].GetComponent<TruckManager>().Upgrade(idstat);
 	}
 
-	public void reSpawn(bool isduel){
-		truckChanger[idTruck].GetComponent<TruckManager>().ReSpawn(isduel);
+	public void reSpawn(bool fuel){
+		truckChanger[idTruck].GetComponent<TruckManager>().ReSpawn(fuel);
 	}
 	
 	public void lightChanger()
@@ -483,8 +483,8 @@ public class GControler : MonoBehaviour
 		// A single 2000 charge dismisses the missions of every truck.
 		if(money >= 2000){
 			money -= 2000;
-			foreach (GameObject he in truckChanger){
-				he.GetComponent<TruckManager>().dissmis();
+			foreach (GameObject truck in truckChanger){
+				truck.GetComponent<TruckManager>().dissmis();
 			}
 		}
 	}
@@ -537,16 +537,16 @@ public class GControler : MonoBehaviour
 			// A truck that has been paid for costs 0 from then on, so selecting it again is free.
 			trShop.truckShop[trShop.i].Price = 0;
 			trShop.btnBuyText.text = "SELECTED";
-			int initcity = truckChanger[idTruck].GetComponent<TruckManager>().finishCity;
-			int idtrcopy = idTruck;
+			int finishCity = truckChanger[idTruck].GetComponent<TruckManager>().finishCity;
+			int oldIdTruck = idTruck;
 			idTruck = trShop.i;
 			// A mission in progress moves to the new truck. dismis only takes effect if at least
 			// 2000 remains after the price is paid. The mission is given again either way.
-			if(truckChanger[idtrcopy].GetComponent<TruckManager>().truckContainer.missionTaked){
+			if(truckChanger[oldIdTruck].GetComponent<TruckManager>().truckContainer.missionTaked){
 				dismis();
-				truckChanger[idTruck].GetComponent<TruckManager>().finishCity = initcity;
+				truckChanger[idTruck].GetComponent<TruckManager>().finishCity = finishCity;
 				truckChanger[idTruck].GetComponent<TruckManager>().truckContainer.misId = missidRemember;
-				truckChanger[idTruck].GetComponent<TruckManager>().missionGiver(missidRemember, initcity);
+				truckChanger[idTruck].GetComponent<TruckManager>().missionGiver(missidRemember, finishCity);
 			}
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelTexture = null;
 			ChangeTruck(true);
@@ -608,16 +608,16 @@ public class GControler : MonoBehaviour
 		truckChanger[idTruck].transform.rotation = Quaternion.Euler(new Vector3(0,truckChanger[idTruck].transform.eulerAngles.y+180f,0));
 		// Traffic cars are destroyed and their spawner counts lowered, so each spawner can replace
 		// them.
-		GameObject[] truckCars = GameObject.FindGameObjectsWithTag("car");
+		GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
 		
-		foreach (GameObject truck in truckCars){
-			truck.GetComponent<Car>().spawner.currentCountBot--;
-			Destroy(truck);
+		foreach (GameObject car in cars){
+			car.GetComponent<Car>().spawner.currentCountBot--;
+			Destroy(car);
 		}
 	
 		PauseUnpause(1);
-		foreach (GameObject hiop in truckChanger){
-			hiop.GetComponent<TruckManager>().once = true;
+		foreach (GameObject truck in truckChanger){
+			truck.GetComponent<TruckManager>().once = true;
 		}
 	}
 	

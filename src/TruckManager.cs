@@ -554,9 +554,9 @@ public class TruckManager : MonoBehaviour
         }
 
         // All trailers end hidden, whatever the loop above activated.
-        foreach (GameObject tral in trailers)
+        foreach (GameObject trailer in trailers)
         {
-            tral.SetActive(false);
+            trailer.SetActive(false);
         }
         
 
@@ -605,9 +605,9 @@ public class TruckManager : MonoBehaviour
     /// </summary>
     public void dissmis()
     {
-        foreach (GameObject tral in trailers)
+        foreach (GameObject trailer in trailers)
         {
-            tral.SetActive(false);
+            trailer.SetActive(false);
         }
 
         for (int i = 0; i < misManager.Length; i++)
