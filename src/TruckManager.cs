@@ -460,7 +460,7 @@ public class TruckManager : MonoBehaviour
         // same cap Upgrade enforces.
         if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlHealth1 : GameManager.stats.lvlHealth) < 10)
         {
-            textConteiner.countHealth.text = "200".ToString();
+            textConteiner.countHealth.text = "200";
         }
         else
         {
@@ -468,7 +468,7 @@ public class TruckManager : MonoBehaviour
         }
         if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlFuel1 : GameManager.stats.lvlFuel) < 10)
         {
-            textConteiner.countFuel.text = "200".ToString();
+            textConteiner.countFuel.text = "200";
         }
         else
         {
@@ -476,7 +476,7 @@ public class TruckManager : MonoBehaviour
         }
         if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlSpeed1 : GameManager.stats.lvlSpeed) < 10)
         {
-            textConteiner.countSpeed.text = "200".ToString();
+            textConteiner.countSpeed.text = "200";
         }
         else
         {
@@ -484,7 +484,7 @@ public class TruckManager : MonoBehaviour
         }
         if ((truckContainer.idTruck == 1 ? GameManager.stats.lvlAcceleration1 : GameManager.stats.lvlAcceleration) < 10)
         {
-            textConteiner.countAccel.text = "200".ToString();
+            textConteiner.countAccel.text = "200";
         }
         else
         {

@@ -18,9 +18,8 @@ public class WP : MonoBehaviour
             if (next_wp != null)
             {
                 Gizmos.color = Color.magenta;
-                Vector3 pos = transform.position;
                 // Both ends are raised 0.2 units so the line stays visible above the ground.
-                Gizmos.DrawLine(new Vector3(pos.x, transform.position.y + .2f, transform.position.z), new Vector3(next_wp.position.x, next_wp.position.y + .2f, next_wp.position.z));
+                Gizmos.DrawLine(new Vector3(transform.position.x, transform.position.y + .2f, transform.position.z), new Vector3(next_wp.position.x, next_wp.position.y + .2f, next_wp.position.z));
             }
         }
     }
